@@ -21,7 +21,6 @@ public partial class City_Employee_Home : System.Web.UI.Page
             }
             else
             {
-                Response.Redirect("Home.aspx");
             }
         }
     }

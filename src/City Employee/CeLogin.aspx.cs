@@ -52,8 +52,9 @@ public partial class City_Employee_CeLogin : System.Web.UI.Page
         else if (Session["user1"] != null && Session["timeout"] != null)
         {
             Label1.Text = Session["user1"].ToString();
+            ViewState["ono"] = dt.Select("emp_unm = '" + Label1.Text + "'")[0]["sev_ono"].ToString();
             lblshowserno.ForeColor = System.Drawing.Color.Black;
-            lblshowserno.Text = "for the serivce no. :  " + dt.Rows[0]["sev_ono"].ToString();
+            lblshowserno.Text = "for the serivce no. :  " + ViewState["ono"];
         }
         else
         {

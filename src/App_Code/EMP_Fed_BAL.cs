@@ -1,0 +1,11 @@
+using System;
+
+namespace EMP_Login
+{
+    public class EMP_Fed_BAL
+    {
+        public string fnm;
+        public string femail;
+        public string fcmt;
+    }
+}
