@@ -1,7 +1,9 @@
 -- Sample rows that stand in for the rest of the municipal system, which registers employees,
 -- takes applications and complaints, approves them and sets the service-order timers.
 USE cityemp;
-INSERT INTO employee VALUES ('ramesh', 'ramesh123', 380001), ('suresh', 'suresh123', 380015);
+-- emp_pass as DAL.emp_login reads it; the passwords are ramesh123 and suresh123.
+INSERT INTO employee VALUES ('ramesh', '100000:RXS7KiHOtzoCSM6gTf1tbw==:ivSrh3SdgYGGP7kuX7GJnoO2OqNt+vzcZlOTKkE7GYQ=', 380001),
+  ('suresh', '100000:HNeLSGhrDk6pGM5HztL36g==:2ullWxXEZRGHn1uFzYcvSoNjrhROIxEp9mrkPQ2xPtY=', 380015);
 -- Tim_info as DateTime.Now.ToString() writes it under en-US, as of the load.
 INSERT INTO timer VALUES ('ramesh', 'SO101', DATE_FORMAT(NOW(), '%c/%e/%Y %l:%i:%s %p'), 3600),
   ('suresh', 'SO102', DATE_FORMAT(NOW(), '%c/%e/%Y %l:%i:%s %p'), 1800);

@@ -5,7 +5,7 @@ CREATE USER IF NOT EXISTS 'cityemp'@'127.0.0.1' IDENTIFIED BY 'cityemp';
 GRANT ALL ON cityemp.* TO 'cityemp'@'127.0.0.1';
 USE cityemp;
 
-CREATE TABLE employee (emp_unm VARCHAR(50) PRIMARY KEY, emp_pass VARCHAR(50) NOT NULL, reg_pin BIGINT NOT NULL);
+CREATE TABLE employee (emp_unm VARCHAR(50) PRIMARY KEY, emp_pass VARCHAR(100) NOT NULL, reg_pin BIGINT NOT NULL);
 CREATE TABLE timer (emp_unm VARCHAR(50) PRIMARY KEY, sev_ono VARCHAR(20) NOT NULL, Tim_info VARCHAR(40) NOT NULL, Last_timer BIGINT NOT NULL);
 CREATE TABLE applicant (app_unm VARCHAR(50) PRIMARY KEY, app_add VARCHAR(200), cityname VARCHAR(50), app_email VARCHAR(100), app_home VARCHAR(20), app_mobile VARCHAR(20));
 CREATE TABLE connection (con_ono VARCHAR(20) PRIMARY KEY, con_regunm VARCHAR(50) NOT NULL, con_type VARCHAR(50), con_purpose VARCHAR(50),

@@ -74,6 +74,8 @@ public class SiteTests
         Login("ramesh", "Ramesh123");
         Assert.EndsWith("/Home.aspx", url);
         Assert.Contains("Wrong Username or Password", html);
+        Post("Home.aspx", "txtunm", "ramesh", "txtpass", (string)Db("select emp_pass from employee where emp_unm='ramesh'"), "btnlogin", "Login");
+        Assert.Contains("Wrong Username or Password", html);
         Post("Home.aspx", "txtunm", "ramesh", "txtpass", "ramesh123", "btnlogin", "Login");
         Assert.EndsWith("/CeLogin.aspx", url);
         Assert.Contains(">ramesh<", html);

@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Security.Cryptography;
 using MySqlConnector;
 using EMP_Login;
 
@@ -25,10 +26,16 @@ public class DAL
 
     public string emp_login(string emp_unm, string emp_pass)
     {
-        DataTable dt = run("select emp_unm from employee where emp_unm=@p0 and emp_pass=@p1", emp_unm, emp_pass);
+        DataTable dt = run("select emp_pass from employee where emp_unm=@p0", emp_unm);
         if (dt.Rows.Count > 0)
         {
-            return "welcome  " + emp_unm;
+            // emp_pass holds "iterations:salt:hash", a PBKDF2 (SHA-256) hash of the password in base64.
+            string[] p = dt.Rows[0]["emp_pass"].ToString().Split(':');
+            byte[] h = new Rfc2898DeriveBytes(emp_pass, Convert.FromBase64String(p[1]), Convert.ToInt32(p[0]), HashAlgorithmName.SHA256).GetBytes(32);
+            if (Convert.ToBase64String(h) == p[2])
+            {
+                return "welcome  " + emp_unm;
+            }
         }
         return "Wrong Username or Password.!!";
     }
