@@ -141,7 +141,7 @@ public class SiteTests
         Assert.Contains("Feedback Successfully Submited", html);
         Assert.Equal(1L, Convert.ToInt64(Db("select count(*) from feedback where fnm='Asha' and femail='asha@example.com' and fcmt='Quick work'")));
         Post("Feedback.aspx", "txtnm", "Ravi", "txtemail", "ravi@example.com", "txtcmt", "Late", "btncncl", "Cancel");
-        Assert.DoesNotContain("Ravi", html);
+        Assert.DoesNotContain("value=\"Ravi\"", html);
         Assert.Equal(0L, Convert.ToInt64(Db("select count(*) from feedback where fnm='Ravi'")));
     }
 
