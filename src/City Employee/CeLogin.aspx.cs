@@ -39,10 +39,10 @@ public partial class City_Employee_CeLogin : System.Web.UI.Page
                         TimeSpan ts = pt.Subtract(spt);
                         double difference = ts.TotalSeconds;
                         double lasttimer = Convert.ToInt64(dt.Rows[i]["Last_timer"]);
-                        double userdetails = lasttimer - difference;
+                        double secondsleft = lasttimer - difference;
                         if (!ScriptManager1.IsInAsyncPostBack)
                         {
-                            Session["timeout"] = DateTime.Now.AddSeconds(userdetails).ToString();
+                            Session["timeout"] = DateTime.Now.AddSeconds(secondsleft).ToString();
                         }
                     }
                     
