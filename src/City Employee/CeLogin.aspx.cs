@@ -72,15 +72,7 @@ public partial class City_Employee_CeLogin : System.Web.UI.Page
             string emp_timer = lbltime.Text;
 
             string[] timer = emp_timer.Split(' ');
-            string year = timer[0];
-            string month = timer[1];
-            string day = timer[2];
-            string time = timer[3];
-            string fm = timer[4];
-            string print = timer[5];
-
-            string[] final = print.Split(':');
-            string hour = final[0];
+            string[] final = timer[5].Split(':');
             string minute = final[1];
             string second = final[2];
 
