@@ -25,7 +25,6 @@ public partial class City_Employee_Complaint : System.Web.UI.Page
             if (!IsPostBack)
             {
                 //----------------------GDVIEW-START-------------------------//
-                dt = new DataTable();
                 dt = d.fillcegdcmp(Pin);
                 if (dt.Rows.Count == 0)
                 {

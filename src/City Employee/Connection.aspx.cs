@@ -24,7 +24,6 @@ public partial class City_Employee_Connection : System.Web.UI.Page
             ViewState["pin"] = Pin;
             if (!IsPostBack)
             {
-                dt = new DataTable();
                 dt = d.fillcegdcon(Pin);
                 if(dt.Rows.Count == 0)
                 {
@@ -33,7 +32,7 @@ public partial class City_Employee_Connection : System.Web.UI.Page
                 else
                 {
 
-                gdcecon.DataSource = d.fillcegdcon(Pin);
+                gdcecon.DataSource = dt;
                 gdcecon.DataBind();
                 }
 
