@@ -70,7 +70,7 @@ public class DAL
         return run("select * from connection join applicant on app_unm=con_regunm where con_ono=@p0", con_ono);
     }
 
-    public DataTable cmpdetais(string cmp_ono)
+    public DataTable cmpdetails(string cmp_ono)
     {
         return run("select * from complaint join applicant on app_unm=cmp_regunm where cmp_ono=@p0", cmp_ono);
     }

@@ -16,7 +16,7 @@ public partial class City_Employee_Details2 : System.Web.UI.Page
         if (Session["user1"] != null)
         {
             string cmp_ono = Request.QueryString["ono"].ToString();
-            dt = d.cmpdetais(cmp_ono);
+            dt = d.cmpdetails(cmp_ono);
             lblcat.Text = dt.Rows[0]["cmp_cat"].ToString();
             lbldes.Text = dt.Rows[0]["cmp_des"].ToString();
             txtadd.Text = dt.Rows[0]["cmp_add"].ToString();
